@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members; all native calls go through amplcsharpPINVOKE.
+/// </summary>
+public class amplcsharp
+{
+}
