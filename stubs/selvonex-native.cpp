@@ -719,9 +719,11 @@ struct Engine {
           const char* row = glp_get_row_name(P, i);
           if (!matches(row)) continue;
           std::string body;
-          for (int k = 1, n = glp_get_mat_row(P, i, ind.data(), val.data()); k <= n; k++) {
-            double c = val[k];
-            body += (k == 1 ? (c < 0 ? "-" : "") : c < 0 ? " - " : " + ") + (std::fabs(c) == 1 ? "" : fmtNum(std::fabs(c)) + "*") + glp_get_col_name(P, ind[k]);
+          std::map<int, double> terms;  // in column order
+          for (int k = 1, n = glp_get_mat_row(P, i, ind.data(), val.data()); k <= n; k++) terms[ind[k]] = val[k];
+          for (auto& term : terms) {
+            double c = term.second;
+            body += (body.empty() ? (c < 0 ? "-" : "") : c < 0 ? " - " : " + ") + (std::fabs(c) == 1 ? "" : fmtNum(std::fabs(c)) + "*") + glp_get_col_name(P, term.first);
           }
           double constant = glp_get_obj_name(P) && strcmp(glp_get_obj_name(P), row) == 0 ? glp_get_obj_coef(P, 0) : 0;
           if (constant) body += (constant < 0 ? " - " : " + ") + fmtNum(std::fabs(constant));
