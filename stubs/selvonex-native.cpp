@@ -84,7 +84,7 @@ struct DataFrame {
     std::string out;
     for (auto& r : cells) {
       for (size_t c = 0; c < r.size() && c < width.size(); c++)
-        out += (c == 0 ? "" : (int)c == nIndex ? " | " : "  ") + r[c] + std::string(width[c] - r[c].size(), ' ');
+        out += (c == 0 ? "" : (int)c == nIndex ? " | " : "  ") + r[c] + std::string(c + 1 < r.size() ? width[c] - r[c].size() : 0, ' ');
       out += "\n";
     }
     return out;
@@ -613,7 +613,9 @@ struct Engine {
     std::unique_ptr<DataFrame> df(new DataFrame);
     auto named = [&](const std::string& a) { return std::any_of(model.begin(), model.end(), [&](const Stmt& m) { return m.name == a && m.kind >= PARAM && m.kind <= CON; }); };
     if (args.size() == 1 && lex(args[0]).size() && lex(args[0])[0].type == '{') {
-      Decl d = parse(internal("_e " + args[0]));
+      Stmt s = internal("_e " + args[0]);
+      s.name = "_e";
+      Decl d = parse(s);
       df->rows = fetchAny(d.indexing(), d.dummies, {d.rest});
       df->headers = d.dummies;
       df->headers.push_back(d.rest.substr(std::min(d.rest.find_first_not_of(" \t\n"), d.rest.size())));
