@@ -419,8 +419,10 @@ struct Engine {
       } else if (w == "option") {
         for (size_t i = 1; i + 1 < t.size() && t[i].type != ';'; i++) {
           std::string name = t[i++].text, value;
+          size_t from = i;
           for (; i < t.size() && t[i].type != ',' && t[i].type != ';'; i++) value += t[i].text;
-          setOption(name, value);
+          if (i > from) setOption(name, value);
+          else emit(DISPLAY, "option " + name + " '" + std::unique_ptr<Option>(option(name))->str + "';\n");
         }
       } else {
         static const std::map<std::string, int> kinds{{"set", SET}, {"param", PARAM}, {"var", VAR}, {"minimize", OBJ}, {"maximize", OBJ}, {"s.t.", CON}, {"subject", CON}, {"table", TABLE}, {"check", NONE}};

@@ -115,6 +115,7 @@ namespace Selvonex.Tests
                 Assert.False(engine.GetBoolOption("presolve"));
                 Assert.True(engine.GetBoolOption("tries"));
                 Assert.Equal("a b", engine.GetOption("label"));
+                engine.Eval("option depth;");
                 Assert.Equal(7, engine.GetIntOption("depth"));
                 Assert.ThrowsAny<Exception>(() => engine.GetIntOption("gap"));
                 Assert.ThrowsAny<Exception>(() => engine.GetDblOption("name"));
