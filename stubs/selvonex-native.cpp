@@ -237,7 +237,7 @@ struct Engine {
   ErrorHandler* err = nullptr;
   std::recursive_mutex lock;
   std::thread worker;
-  std::atomic<bool> interrupted{false}, busy{false};
+  std::atomic<bool> interrupted{false};
 
   explicit Engine(Environment* env) {
     char b[PATH_MAX];
@@ -269,7 +269,6 @@ struct Engine {
   void async(Runnable* cb, std::function<void()> work) {
     settle();
     interrupted = false;
-    busy = true;
     worker = std::thread([this, cb, work] {
       {
         std::lock_guard<std::recursive_mutex> g(lock);
@@ -279,9 +278,8 @@ struct Engine {
           err ? err->error(&e) : (void)fprintf(stderr, "Error: %s\n", e.what());
         }
       }
-      busy = false;
-      glp_free_env();
       if (cb && cb->run) cb->run();
+      glp_free_env();
     });
   }
 
@@ -658,10 +656,10 @@ struct Engine {
     }
   }
 
-  static std::string tuple(const std::vector<Val>& row, size_t from, size_t to, bool member) {
+  static std::string tuple(const std::vector<Val>& row, size_t from, size_t to, const char* sep) {
     std::vector<std::string> v;
     for (size_t i = from; i < to; i++) v.push_back(literal(row.at(i)));
-    return member && v.size() > 1 ? "(" + join(v, ",") + ")" : join(v, member ? " " : ",");
+    return join(v, sep);
   }
 
   // Column col of df becomes the data of parameter name; with merge, rows not in df keep their values.
@@ -669,7 +667,7 @@ struct Engine {
     Decl d = decl(name);
     if (d.kind != PARAM) throw SELVONEXException("", 0, 0, name + " is not a parameter");
     std::map<std::string, std::string> rows;
-    auto put = [&](const std::vector<Val>& r, size_t n, size_t c) { rows[tuple(r, 0, n, true)] = literal(r.at(c)); };
+    auto put = [&](const std::vector<Val>& r, size_t n, size_t c) { rows[tuple(r, 0, n, " ")] = literal(r.at(c)); };
     if (merge) try {
         for (auto& r : fetch(d.indexing(), d.dummies, {d.ref()}, d.symbolic)) put(r, d.dummies.size(), d.dummies.size());
       } catch (SELVONEXException&) {
@@ -687,7 +685,7 @@ struct Engine {
     if (d.kind != SET) throw SELVONEXException("", 0, 0, name + " is not a set");
     std::map<std::string, std::string> members;
     size_t n = d.dummies.size();
-    for (auto& r : df.rows) members[tuple(r, 0, n, false)] += " " + tuple(r, n, columns, true);
+    for (auto& r : df.rows) members[tuple(r, 0, n, ",")] += columns - n > 1 ? " (" + tuple(r, n, columns, ",") + ")" : " " + tuple(r, n, columns, ",");
     std::string text;
     for (auto& m : members) text += (text.empty() ? "" : "\n") + ("set " + name + (n ? "[" + m.first + "]" : "") + " :=") + m.second + ";";
     assign(name, text.empty() ? "set " + name + " := ;" : text);

@@ -99,7 +99,11 @@ namespace Selvonex.Tests
         {
             using (var engine = new SELVONEX())
             {
-                engine.Eval("set S; set T := S union {'z'}; param p {S}; data; set S := a b; param p := a 1 b 2;");
+                engine.Eval("set S; set T := S union {'z'}; param p {S}; param q {S, S} default 0; data; set S := a b; param p := a 1 b 2;");
+                var pairs = new DataFrame(2, "S", "S", "q");
+                pairs.AddRow("a", "b", 7);
+                engine.GetParameter("q").SetValues(pairs);
+                Assert.Equal(7, engine.GetValue("q['a','b']").Dbl);
                 var df = new DataFrame(1, "S", "p");
                 df.AddRow("b", 20);
                 engine.GetParameter("p").SetValues(df);
