@@ -158,6 +158,9 @@ static std::vector<Tok> lex(const std::string& s) {
   return t;
 }
 
+// How a token changes the depth of brackets.
+static int nesting(char type) { return strchr("([{", type) ? 1 : strchr(")]}", type) ? -1 : 0; }
+
 enum StmtKind { NONE, SET, PARAM, VAR, OBJ, CON, TABLE };
 
 struct Stmt {
@@ -179,7 +182,7 @@ static std::vector<Stmt> split(const std::string& s, const std::string& src) {
       out.emplace_back();
       out.back().src = src, out.back().line = line, out.back().col = (int)(t[i].pos - lineStart);
     }
-    depth += strchr("([{", t[i].type) ? 1 : strchr(")]}", t[i].type) ? -1 : 0;
+    depth += nesting(t[i].type);
     if ((t[i].type == ';' && depth <= 0) || i + 1 == t.size()) {
       out.back().text = s.substr(t[start].pos, t[i].end - t[start].pos);
       start = i + 1, depth = 0;
@@ -514,7 +517,7 @@ struct Engine {
       auto part = [&](size_t a, size_t b) { return s.text.substr(t[a].pos, t[b - 1].end - t[a].pos); };
       size_t a = ++i;
       for (int depth = 0; i < t.size() && !(depth == 0 && strchr(",:}", t[i].type)); i++) {
-        depth += strchr("([{", t[i].type) ? 1 : strchr(")]}", t[i].type) ? -1 : 0;
+        depth += nesting(t[i].type);
         if (depth == 0 && i + 1 < t.size() && strchr(",:}", t[i + 1].type)) {
           entry(d, t, a, i + 1, part(a, i + 1));
           if (t[i + 1].type == ',') a = i + 2, i++;
@@ -522,7 +525,7 @@ struct Engine {
       }
       if (i < t.size() && t[i].type == ':') {
         size_t c = ++i;
-        for (int depth = 0; i < t.size() && !(depth == 0 && t[i].type == '}'); i++) depth += strchr("([{", t[i].type) ? 1 : strchr(")]}", t[i].type) ? -1 : 0;
+        for (int depth = 0; i < t.size() && !(depth == 0 && t[i].type == '}'); i++) depth += nesting(t[i].type);
         d.cond = part(c, i);
       }
       d.rest = i < t.size() ? s.text.substr(t[i].end) : "";
@@ -612,7 +615,7 @@ struct Engine {
   DataFrame* getData(const std::vector<std::string>& args) {
     std::unique_ptr<DataFrame> df(new DataFrame);
     auto named = [&](const std::string& a) { return std::any_of(model.begin(), model.end(), [&](const Stmt& m) { return m.name == a && m.kind >= PARAM && m.kind <= CON; }); };
-    if (args.size() == 1 && lex(args[0]).size() && lex(args[0])[0].type == '{') {
+    if (args.size() == 1 && args[0].find_first_not_of(" \t\n") == args[0].find('{')) {
       Stmt s = internal("_e " + args[0]);
       s.name = "_e";
       Decl d = parse(s);
