@@ -49,8 +49,8 @@ public class EnvironmentIteratorTemplate : IDisposable {
   }
 
   public EnvironmentIteratorPair __ref__() {
-    // The pair returned owns its native object and must be disposed separately from the iterator.
-    EnvironmentIteratorPair ret = new EnvironmentIteratorPair(amplcsharpPINVOKE.EnvironmentIteratorTemplate___ref__(swigCPtr), true);
+    // The pair returned is the entry the iterator points at, so its Dispose frees nothing.
+    EnvironmentIteratorPair ret = new EnvironmentIteratorPair(amplcsharpPINVOKE.EnvironmentIteratorTemplate___ref__(swigCPtr), false);
     if (amplcsharpPINVOKE.SWIGPendingException.Pending) throw amplcsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }

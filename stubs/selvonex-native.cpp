@@ -921,7 +921,7 @@ API void delete_EnvironmentIterator(Environment::Iter* it) { delete it; }
 API void delete_EnvironmentIteratorTemplate(Environment::Iter*) {}
 API int EnvironmentIteratorTemplate_equals(Environment::Iter* a, Environment::Iter* b) { return a->env == b->env && a->i == b->i; }
 API int EnvironmentIteratorTemplate_differs(Environment::Iter* a, Environment::Iter* b) { return !EnvironmentIteratorTemplate_equals(a, b); }
-API Pair* EnvironmentIteratorTemplate___ref__(Environment::Iter* it) { return call((Pair*)nullptr, [&] { return new Pair(it->env->entries.at(it->i)); }); }
+API Pair* EnvironmentIteratorTemplate___ref__(Environment::Iter* it) { return call((Pair*)nullptr, [&] { return &it->env->entries.at(it->i); }); }
 API Environment::Iter* EnvironmentIteratorTemplate_Clone(Environment::Iter* it, Environment::Iter* other) { return *it = *other, it; }
 API Environment::Iter* EnvironmentIteratorTemplate_postIncrement(Environment::Iter* it) { return ++it->i, it; }
 API Environment::Iter* EnvironmentIteratorTemplate_postIncrementBy(Environment::Iter* it, int n) { return it->i += n, it->env->at(it->i); }

@@ -20,6 +20,8 @@ namespace Selvonex.Tests
                 pairs.Add(pair.first + "=" + pair.second);
             }
             Assert.Equal(new[] { "solver=simplex", "tries=3" }, pairs);
+            env.begin().__ref__().Dispose();
+            Assert.Equal("solver", env.begin().__ref__().first);
             Assert.True(env.find("absent").equals(env.end()));
             var second = env.begin().postIncrementBy(1);
             Assert.Equal("tries", second.__ref__().first);
