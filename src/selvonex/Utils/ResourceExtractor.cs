@@ -12,12 +12,12 @@ namespace selvonex.Utils
         public static void ExtractResourceToFile(String resourceName, String filename)
         {
             using (System.IO.Stream  resStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
-            using(FileStream SourceStream = new FileStream(filename, FileMode.Create))
+            using(FileStream fileStream = new FileStream(filename, FileMode.Create))
             {
                 // The whole resource is buffered in memory at once, sized by the stream length.
                 var bytes = new byte[resStream.Length];
                 resStream.Read(bytes, 0, bytes.Length);
-                SourceStream.Write(bytes, 0, bytes.Length);
+                fileStream.Write(bytes, 0, bytes.Length);
             }
         }
     }
