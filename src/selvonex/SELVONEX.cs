@@ -395,21 +395,19 @@ namespace selvonex
         public int? GetIntOption(string name)
         {
             var value = _impl.getIntOption(name);
-            // The cast to int? is needed so both branches of the conditional share one nullable
-            // type.
-            return (value.hasValue()) ? (int?) value.value() : null;
+            return (value.hasValue()) ? value.value() : null;
         }
 
         public double? GetDblOption(string name)
         {
             var value = _impl.getDblOption(name);
-            return (value.hasValue()) ? (double?) value.value() : null;
+            return (value.hasValue()) ? value.value() : null;
         }
 
         public bool? GetBoolOption(string name)
         {
             var value = _impl.getBoolOption(name);
-            return (value.hasValue()) ? (bool?) value.value() : null;
+            return (value.hasValue()) ? value.value() : null;
         }
         #endregion
 
